@@ -1,0 +1,197 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using WakfuLancher.Properties;
+
+namespace WakfuLancher
+{
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// 启动器自己的文件目录（客户端副本与语言包）
+        /// </summary>
+        public static string setup_path = Application.StartupPath + "\\i18n\\";
+        /// <summary>
+        /// 语言包下载用的临时文件
+        /// </summary>
+        public static string tempFileName
+        {
+            get
+            {
+                return setup_path + "update.tmp";
+            }
+        }
+        public static string game_path = "";
+        public static string game_path_beta = "";
+
+        public Form1()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 去掉只读属性后删除文件
+        /// </summary>
+        public static void DeleteFile(string path)
+        {
+            if (File.Exists(path))
+            {
+                if ((File.GetAttributes(path) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
+                {
+                    File.SetAttributes(path, FileAttributes.Normal);
+                }
+                File.Delete(path);
+            }
+        }
+
+        private static bool IsBetaReady()
+        {
+            return Settings.Default.EnableBeta && File.Exists(game_path_beta + "\\lib\\wakfu-client.jar");
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            this.Text = version.appName + " " + version.appVer;
+
+            game_path = Settings.Default.GamePath;
+            if (!File.Exists(game_path + "\\lib\\wakfu-client.jar"))
+            {
+                FolderBrowserDialog fbd = new FolderBrowserDialog();
+                fbd.Description = "请选择Wakfu游戏目录";
+                if (fbd.ShowDialog() == DialogResult.OK)
+                {
+                    game_path = fbd.SelectedPath;
+                    Settings.Default.GamePath = game_path;
+                    Settings.Default.Save();
+                }
+            }
+            game_path_beta = Settings.Default.GamePathBeta;
+
+            I18nManager.Load(cob_lang);
+            cob_lang.SelectedIndex = 0;
+            I18nManager.Init();
+            I18nManager.CheckSetup();
+            if (IsBetaReady())
+            {
+                I18nManager.CheckSetupBeta();
+            }
+        }
+
+        private void Form1_Layout(object sender, LayoutEventArgs e)
+        {
+            // InitializeComponent 时语言包还没载入
+            if (I18nManager.List.Count == 0)
+            {
+                return;
+            }
+            bool beta = Settings.Default.EnableBeta && I18nManager.Current.code == "cs";
+            btnBeta.Visible = beta;
+            btnMain.Visible = !beta;
+            textBox1.Visible = !checkBox1.Visible;
+        }
+
+        private void cob_lang_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            I18nManager.SelectIndex = cob_lang.SelectedIndex;
+            PerformLayout();
+            pictureBox1.Invalidate();
+        }
+
+        private void linkLabel1_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+            {
+                checkBox1.Visible = true;
+                PerformLayout();
+            }
+        }
+
+        private void checkBox1_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+            {
+                checkBox1.Visible = false;
+            }
+            else if (e.Button == MouseButtons.Left)
+            {
+                Settings.Default.Save();
+                if (IsBetaReady())
+                {
+                    I18nManager.CheckSetupBeta();
+                }
+            }
+            PerformLayout();
+        }
+
+        /// <summary>
+        /// 旧版本的64位Java选项，本窗口已没有该选项
+        /// </summary>
+        public void rb_java64_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void btn_update_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnMain_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnBeta_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void Form1_Activated(object sender, EventArgs e)
+        {
+        }
+
+        private void pictureBox1_Paint(object sender, PaintEventArgs e)
+        {
+        }
+
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+        }
+
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+        }
+
+        private void notifyIcon_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void 显示窗口ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void 关于ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void wakfuHelpToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void 退出ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void label1_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+        }
+
+        private void btnFind_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void textBox1_KeyUp(object sender, KeyEventArgs e)
+        {
+        }
+    }
+}
