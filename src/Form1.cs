@@ -1,5 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.IO;
+using System.Net;
+using System.Text;
 using System.Windows.Forms;
 using WakfuLancher.Properties;
 
@@ -24,9 +27,21 @@ namespace WakfuLancher
         public static string game_path = "";
         public static string game_path_beta = "";
 
+        WebClient wc = new WebClient();
+        /// <summary>
+        /// 正在下载的语言包
+        /// </summary>
+        i18n downloading;
+        string member = "";
+        string help = "";
+        string forum = "";
+
         public Form1()
         {
             InitializeComponent();
+            wc.Encoding = Encoding.UTF8;
+            wc.DownloadStringCompleted += new DownloadStringCompletedEventHandler(wc_DownloadStringCompleted);
+            wc.DownloadFileCompleted += new AsyncCompletedEventHandler(wc_DownloadFileCompleted);
         }
 
         /// <summary>
@@ -75,6 +90,112 @@ namespace WakfuLancher
             {
                 I18nManager.CheckSetupBeta();
             }
+            CheckUpdate();
+        }
+
+        private void AddLine(string text)
+        {
+            richTextBox1.AppendText(text + Environment.NewLine);
+        }
+
+        /// <summary>
+        /// 读取汉化服务器的 ver.txt，完成后在 wc_DownloadStringCompleted 中处理
+        /// </summary>
+        private void CheckUpdate()
+        {
+            if (wc.IsBusy)
+            {
+                return;
+            }
+            wc.DownloadStringAsync(new Uri(Settings.Default.UpdateUrl + "ver.txt"));
+        }
+
+        private void wc_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                AddLine("无法连接汉化服务器，请稍后再试。");
+                return;
+            }
+            string qun = "";
+            foreach (string line in e.Result.Split('\n'))
+            {
+                int i = line.IndexOf('=');
+                if (i < 0)
+                {
+                    continue;
+                }
+                string key = line.Substring(0, i).Trim();
+                string value = line.Substring(i + 1).Trim();
+                switch (key)
+                {
+                    case "qun":
+                        qun = value;
+                        break;
+                    case "member":
+                        member = value;
+                        break;
+                    case "help":
+                        help = value;
+                        break;
+                    case "forum":
+                        forum = value;
+                        break;
+                    default:
+                        foreach (i18n p in I18nManager.List)
+                        {
+                            if (p.code == key)
+                            {
+                                p.new_ver_datetime = value;
+                            }
+                        }
+                        break;
+                }
+            }
+            richTextBox1.Text = version.addQunText(qun);
+            Settings.Default.EnableExtUrl = forum != "";
+            // Mono 的数据绑定不跟随设置的改动
+            linkLabel1.Visible = Settings.Default.EnableExtUrl;
+
+            i18n cur = I18nManager.Current;
+            if (cur.IsNeedUpdate())
+            {
+                AddLine("正在下载" + cur.name + " " + cur.new_ver_datetime + " ...");
+                downloading = cur;
+                cur.Update(wc, Settings.Default.UpdateUrl + cur.code + "/i18n_jp.jar");
+            }
+            else
+            {
+                AddLine(cur.name + "已是最新版。");
+            }
+            pictureBox1.Invalidate();
+        }
+
+        private void wc_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                AddLine(downloading.name + "下载出错：" + e.Error.Message);
+                DeleteFile(tempFileName);
+                return;
+            }
+            string language = "";
+            try
+            {
+                language = new ReadXmlInfo(tempFileName).language;
+            }
+            catch (Exception)
+            {
+            }
+            if (language != downloading.code)
+            {
+                AddLine(downloading.name + "语言包有误，未安装。");
+                DeleteFile(tempFileName);
+                return;
+            }
+            downloading.UpdateCompleted();
+            AddLine(downloading.name + "已更新到 " + downloading.cur_ver_datetime + "。");
+            pictureBox1.Invalidate();
         }
 
         private void Form1_Layout(object sender, LayoutEventArgs e)
@@ -132,6 +253,7 @@ namespace WakfuLancher
 
         private void btn_update_Click(object sender, EventArgs e)
         {
+            CheckUpdate();
         }
 
         private void btnMain_Click(object sender, EventArgs e)

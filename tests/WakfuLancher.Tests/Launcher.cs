@@ -40,7 +40,8 @@ namespace WakfuLancher.Tests
         }
 
         /// <summary>
-        /// Form1 shown as Program shows it, with the settings pointing at the stand-ins.
+        /// Form1 shown as Program shows it, with the settings pointing at the stand-ins, once its
+        /// first server check has answered.
         /// </summary>
         public static Form1 Start(string dir)
         {
@@ -52,12 +53,28 @@ namespace WakfuLancher.Tests
             Settings.Default.EnableBeta = true;
             Form1 form = new Form1();
             form.Show();
+            WaitFor(() => Text(form).Length > 0);
             return form;
         }
 
         public static T Get<T>(Form1 form, string name)
         {
             return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        public static void Click(Form1 form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
+        }
+
+        /// <summary>
+        /// 》汉化检查 on an emptied message box, until the expected line shows.
+        /// </summary>
+        public static void Check(Form1 form, string expected)
+        {
+            Get<RichTextBox>(form, "richTextBox1").Clear();
+            Click(form, "btn_update");
+            WaitFor(() => Text(form).Contains(expected));
         }
 
         public static string Text(Form1 form)
@@ -121,7 +138,7 @@ namespace WakfuLancher.Tests
             using (ZipFile zip = new ZipFile(jar))
             {
                 ZipEntry ze = zip.GetEntry(entry);
-                return ze == null ? null : new StreamReader(zip.GetInputStream(ze), Encoding.GetEncoding("ISO-8859-1")).ReadToEnd();
+                return ze == null ? null : new StreamReader(zip.GetInputStream(ze)).ReadToEnd();
             }
         }
     }
