@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -35,6 +37,10 @@ namespace WakfuLancher
         string member = "";
         string help = "";
         string forum = "";
+        /// <summary>
+        /// 上次看到的游戏客户端时间
+        /// </summary>
+        DateTime clientTime;
 
         public Form1()
         {
@@ -64,6 +70,25 @@ namespace WakfuLancher
             return Settings.Default.EnableBeta && File.Exists(game_path_beta + "\\lib\\wakfu-client.jar");
         }
 
+        /// <summary>
+        /// 游戏客户端的时间，没有客户端时为 DateTime.MinValue
+        /// </summary>
+        private static DateTime GetClientTime()
+        {
+            string jar = game_path + "\\lib\\wakfu-client.jar";
+            return File.Exists(jar) ? DosTime.GetDateTime(jar) : DateTime.MinValue;
+        }
+
+        /// <summary>
+        /// 选择游戏目录，取消时返回空字符串
+        /// </summary>
+        private static string AskFolder(string description)
+        {
+            FolderBrowserDialog fbd = new FolderBrowserDialog();
+            fbd.Description = description;
+            return fbd.ShowDialog() == DialogResult.OK ? fbd.SelectedPath : "";
+        }
+
         private void Form1_Load(object sender, EventArgs e)
         {
             this.Text = version.appName + " " + version.appVer;
@@ -71,11 +96,10 @@ namespace WakfuLancher
             game_path = Settings.Default.GamePath;
             if (!File.Exists(game_path + "\\lib\\wakfu-client.jar"))
             {
-                FolderBrowserDialog fbd = new FolderBrowserDialog();
-                fbd.Description = "请选择Wakfu游戏目录";
-                if (fbd.ShowDialog() == DialogResult.OK)
+                string path = AskFolder("请选择Wakfu游戏目录");
+                if (path != "")
                 {
-                    game_path = fbd.SelectedPath;
+                    game_path = path;
                     Settings.Default.GamePath = game_path;
                     Settings.Default.Save();
                 }
@@ -90,6 +114,7 @@ namespace WakfuLancher
             {
                 I18nManager.CheckSetupBeta();
             }
+            clientTime = GetClientTime();
             CheckUpdate();
         }
 
@@ -256,20 +281,79 @@ namespace WakfuLancher
             CheckUpdate();
         }
 
+        /// <summary>
+        /// 用选中的语言包和客户端副本启动游戏的Java
+        /// </summary>
+        private void StartGame(string game, string client)
+        {
+            try
+            {
+                ProcessStartInfo psi = new ProcessStartInfo(game + "\\jre\\bin\\javaw.exe");
+                psi.UseShellExecute = false;
+                psi.WorkingDirectory = game;
+                psi.Arguments = "-cp \"" + setup_path + I18nManager.Current.code + "\\i18n_jp.jar;" + client + ";" + game + "\\lib\\*\" com.ankamagames.wakfu.client.WakfuClient";
+                Process.Start(psi);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("启动游戏出错：" + ex.Message, "异常");
+            }
+        }
+
         private void btnMain_Click(object sender, EventArgs e)
         {
+            StartGame(game_path, setup_path + "wakfu-client.jar");
         }
 
         private void btnBeta_Click(object sender, EventArgs e)
         {
+            if (!File.Exists(game_path_beta + "\\lib\\wakfu-client.jar"))
+            {
+                string path = AskFolder("请选择Wakfu Beta测试服游戏目录");
+                if (path == "")
+                {
+                    return;
+                }
+                game_path_beta = path;
+                Settings.Default.GamePathBeta = game_path_beta;
+                Settings.Default.Save();
+                I18nManager.CheckSetupBeta();
+            }
+            StartGame(game_path_beta, setup_path + "beta\\wakfu-client.jar");
         }
 
+        /// <summary>
+        /// 游戏更新后重建客户端副本并重读语言包
+        /// </summary>
         private void Form1_Activated(object sender, EventArgs e)
         {
+            DateTime t = GetClientTime();
+            if (t == DateTime.MinValue || t == clientTime)
+            {
+                return;
+            }
+            clientTime = t;
+            I18nManager.CheckSetup();
+            if (IsBetaReady())
+            {
+                I18nManager.CheckSetupBeta();
+            }
+            I18nManager.Init();
+            pictureBox1.Invalidate();
         }
 
         private void pictureBox1_Paint(object sender, PaintEventArgs e)
         {
+            if (I18nManager.List.Count == 0)
+            {
+                return;
+            }
+            i18n cur = I18nManager.Current;
+            string text = "语言包：" + cur.name + Environment.NewLine + Environment.NewLine
+                + "当前版本：" + (cur.cur_ver_datetime != "" ? cur.cur_ver_datetime : "未安装") + Environment.NewLine + Environment.NewLine
+                + "最新版本：" + (cur.new_ver_datetime != "" ? cur.new_ver_datetime : "未知") + Environment.NewLine + Environment.NewLine
+                + "游戏版本：" + (clientTime != DateTime.MinValue ? clientTime.ToString("yyyy-MM-dd HH:mm") : "未知");
+            e.Graphics.DrawString(text, this.Font, Brushes.Black, 0, 0);
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
