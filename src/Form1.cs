@@ -41,6 +41,10 @@ namespace WakfuLancher
         /// 上次看到的游戏客户端时间
         /// </summary>
         DateTime clientTime;
+        /// <summary>
+        /// 退出菜单才真正关闭窗口，否则关闭只是隐藏到托盘
+        /// </summary>
+        bool exiting = false;
 
         public Form1()
         {
@@ -358,46 +362,112 @@ namespace WakfuLancher
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.UserClosing && !exiting)
+            {
+                e.Cancel = true;
+                Hide();
+            }
         }
 
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
+            notifyIcon.Visible = false;
+            Settings.Default.Save();
+        }
+
+        private void ShowWindow()
+        {
+            Show();
+            Activate();
+        }
+
+        /// <summary>
+        /// 用系统浏览器打开网址
+        /// </summary>
+        private static void OpenUrl(string url)
+        {
+            if (url == "")
+            {
+                return;
+            }
+            try
+            {
+                Process.Start(url);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("打开网页出错：" + ex.Message, "异常");
+            }
         }
 
         private void notifyIcon_Click(object sender, EventArgs e)
         {
+            ShowWindow();
         }
 
         private void 显示窗口ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            ShowWindow();
         }
 
         private void 关于ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            ShowWindow();
+            richTextBox1.Text = version.addVerText(member);
         }
 
         private void wakfuHelpToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            OpenUrl(help);
         }
 
         private void 退出ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            exiting = true;
+            Close();
         }
 
         private void label1_Click(object sender, EventArgs e)
         {
+            OpenUrl(help);
         }
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            OpenUrl(forum);
         }
 
+        /// <summary>
+        /// 从当前选中处往后找，找不到时从头再找
+        /// </summary>
         private void btnFind_Click(object sender, EventArgs e)
         {
+            string text = textBox1.Text;
+            if (text == "")
+            {
+                return;
+            }
+            int i = richTextBox1.Find(text, richTextBox1.SelectionStart + richTextBox1.SelectionLength, RichTextBoxFinds.None);
+            if (i < 0)
+            {
+                i = richTextBox1.Find(text, 0, RichTextBoxFinds.None);
+            }
+            if (i < 0)
+            {
+                MessageBox.Show("找不到“" + text + "”", "搜索");
+                return;
+            }
+            // Mono 的 Find 不会选中找到的文字
+            richTextBox1.Select(i, text.Length);
+            richTextBox1.ScrollToCaret();
         }
 
         private void textBox1_KeyUp(object sender, KeyEventArgs e)
         {
+            if (e.KeyCode == Keys.Enter)
+            {
+                btnFind_Click(sender, e);
+            }
         }
     }
 }

@@ -85,10 +85,10 @@ namespace WakfuLancher.Tests
         /// <summary>
         /// Raises a handler the designer wires, as the event would.
         /// </summary>
-        public static void Raise(Form1 form, string handler)
+        public static void Raise(Form1 form, string handler, EventArgs args = null)
         {
             typeof(Form1).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(form, new object[] { form, EventArgs.Empty });
+                .Invoke(form, new object[] { form, args ?? EventArgs.Empty });
         }
 
         /// <summary>
