@@ -75,6 +75,18 @@ namespace WakfuLancher
         }
 
         /// <summary>
+        /// 检查正式服的客户端副本，启用Beta且已安装时也检查Beta的
+        /// </summary>
+        private static void CheckClients()
+        {
+            I18nManager.CheckSetup();
+            if (IsBetaReady())
+            {
+                I18nManager.CheckSetupBeta();
+            }
+        }
+
+        /// <summary>
         /// 游戏客户端的时间，没有客户端时为 DateTime.MinValue
         /// </summary>
         private static DateTime GetClientTime()
@@ -113,11 +125,7 @@ namespace WakfuLancher
             I18nManager.Load(cob_lang);
             cob_lang.SelectedIndex = 0;
             I18nManager.Init();
-            I18nManager.CheckSetup();
-            if (IsBetaReady())
-            {
-                I18nManager.CheckSetupBeta();
-            }
+            CheckClients();
             clientTime = GetClientTime();
             CheckUpdate();
         }
@@ -337,11 +345,7 @@ namespace WakfuLancher
                 return;
             }
             clientTime = t;
-            I18nManager.CheckSetup();
-            if (IsBetaReady())
-            {
-                I18nManager.CheckSetupBeta();
-            }
+            CheckClients();
             I18nManager.Init();
             pictureBox1.Invalidate();
         }

@@ -17,17 +17,12 @@ namespace WakfuLancher.Tests
         public void MainStartsTheGameWithThePackageAndTheCopy()
         {
             string dir = Launcher.MakeStubs();
-            Form1 form = Launcher.Start(dir);
-            try
+            using (Form1 form = Launcher.Start(dir))
             {
                 Launcher.Click(form, "btnMain");
                 string args = Launched(dir + "/game");
                 Assert.Contains("-cp " + Form1.setup_path + "ch\\i18n_jp.jar;" + Form1.setup_path + "wakfu-client.jar;" + dir + "/game\\lib\\*", args);
                 Assert.EndsWith(" com.ankamagames.wakfu.client.WakfuClient\n", args);
-            }
-            finally
-            {
-                form.Dispose();
             }
         }
 
@@ -35,8 +30,7 @@ namespace WakfuLancher.Tests
         public void BetaPackageShowsTheBetaButtonThatStartsTheBetaGame()
         {
             string dir = Launcher.MakeStubs();
-            Form1 form = Launcher.Start(dir);
-            try
+            using (Form1 form = Launcher.Start(dir))
             {
                 Launcher.Get<ComboBox>(form, "cob_lang").SelectedIndex = 4;
                 Assert.True(Launcher.Get<Button>(form, "btnBeta").Visible);
@@ -46,27 +40,18 @@ namespace WakfuLancher.Tests
                 string args = Launched(dir + "/game-beta");
                 Assert.Contains(Form1.setup_path + "cs\\i18n_jp.jar;" + Form1.setup_path + "beta\\wakfu-client.jar;" + dir + "/game-beta\\lib\\*", args);
             }
-            finally
-            {
-                form.Dispose();
-            }
         }
 
         [Fact]
         public void ActivationRebuildsTheCopyAfterAGameUpdate()
         {
             string dir = Launcher.MakeStubs();
-            Form1 form = Launcher.Start(dir);
-            try
+            using (Form1 form = Launcher.Start(dir))
             {
                 Launcher.Jar(dir + "/game/lib/wakfu-client.jar", DateTime.Now.AddDays(1),
                     "com/ankamagames/wakfu/client/WakfuClient.class", Launcher.Marked("build 2"));
                 Launcher.Raise(form, "Form1_Activated");
                 Assert.Contains("build 2", Launcher.Read(dir + "/i18n/wakfu-client.jar", "com/ankamagames/wakfu/client/WakfuClient.class"));
-            }
-            finally
-            {
-                form.Dispose();
             }
         }
 

@@ -13,8 +13,7 @@ namespace WakfuLancher.Tests
         public void StartListsPackagesAndBuildsTheCopies()
         {
             string dir = Launcher.MakeStubs();
-            Form1 form = Launcher.Start(dir);
-            try
+            using (Form1 form = Launcher.Start(dir))
             {
                 Assert.Equal(version.appName + " " + version.appVer, form.Text);
                 ComboBox cob = Launcher.Get<ComboBox>(form, "cob_lang");
@@ -26,10 +25,6 @@ namespace WakfuLancher.Tests
 
                 Assert.StartsWith("welcome=Welcome to main", Launcher.Read(dir + "/i18n/ja/i18n_jp.jar", "texts_jp.properties"));
                 Assert.Null(Launcher.Read(dir + "/i18n/ja/i18n_jp.jar", "texts_en.properties"));
-            }
-            finally
-            {
-                form.Dispose();
             }
         }
 

@@ -20,8 +20,7 @@ namespace WakfuLancher.Tests
             string dir = Launcher.MakeStubs();
             string jar = InstallOld(dir);
             WakfuLancher.Properties.Settings.Default.EnableExtUrl = false;
-            Form1 form = Launcher.Start(dir);
-            try
+            using (Form1 form = Launcher.Start(dir))
             {
                 Launcher.WaitFor(() => Launcher.Text(form).Contains("已更新到"));
                 Assert.Contains("QQ群收录", Launcher.Text(form));
@@ -33,10 +32,6 @@ namespace WakfuLancher.Tests
 
                 Launcher.Check(form, "简体中文已是最新版");
             }
-            finally
-            {
-                form.Dispose();
-            }
         }
 
         [Fact]
@@ -45,8 +40,7 @@ namespace WakfuLancher.Tests
             string dir = Launcher.MakeStubs();
             string served = dir + "/server/ch/i18n_jp.jar";
             Launcher.Jar(served, DateTime.Now, "texts_jp.properties", "welcome=x\n", "info.xml", "<info language=\"tw\" />");
-            Form1 form = Launcher.Start(dir);
-            try
+            using (Form1 form = Launcher.Start(dir))
             {
                 Launcher.WaitFor(() => Launcher.Text(form).Contains("语言包有误"));
 
@@ -59,10 +53,6 @@ namespace WakfuLancher.Tests
                 Assert.False(File.Exists(dir + "/i18n/ch/i18n_jp.jar"));
                 Assert.False(File.Exists(dir + "/i18n/update.tmp"));
             }
-            finally
-            {
-                form.Dispose();
-            }
         }
 
         [Fact]
@@ -71,16 +61,11 @@ namespace WakfuLancher.Tests
             string dir = Launcher.MakeStubs();
             string jar = InstallOld(dir);
             Directory.Delete(dir + "/server", true);
-            Form1 form = Launcher.Start(dir);
-            try
+            using (Form1 form = Launcher.Start(dir))
             {
                 Assert.Contains("无法连接汉化服务器", Launcher.Text(form));
                 Assert.Equal("welcome=old\n", Launcher.Read(jar, "texts_jp.properties"));
                 Assert.Equal("200102.0304", I18nManager.Current.cur_ver_datetime);
-            }
-            finally
-            {
-                form.Dispose();
             }
         }
 

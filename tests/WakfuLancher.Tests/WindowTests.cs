@@ -33,8 +33,7 @@ namespace WakfuLancher.Tests
         [Fact]
         public void SearchSelectsTheNextMatchAndWraps()
         {
-            Form1 form = Launcher.Start(Launcher.MakeStubs());
-            try
+            using (Form1 form = Launcher.Start(Launcher.MakeStubs()))
             {
                 RichTextBox box = Launcher.Get<RichTextBox>(form, "richTextBox1");
                 TextBox text = Launcher.Get<TextBox>(form, "textBox1");
@@ -54,10 +53,6 @@ namespace WakfuLancher.Tests
                 Assert.Equal("搜索", Find(form));
                 Assert.Equal(0, box.SelectionStart);
             }
-            finally
-            {
-                form.Dispose();
-            }
         }
 
         [Fact]
@@ -76,18 +71,13 @@ namespace WakfuLancher.Tests
         [Fact]
         public void AboutShowsTheChangelogWithTheServersMembers()
         {
-            Form1 form = Launcher.Start(Launcher.MakeStubs());
-            try
+            using (Form1 form = Launcher.Start(Launcher.MakeStubs()))
             {
                 form.Close();
                 Launcher.Get<ToolStripMenuItem>(form, "关于ToolStripMenuItem").PerformClick();
                 Assert.True(form.Visible);
                 Assert.Contains("特别感谢: 汉化组成员 小明、小红。", Launcher.Text(form));
                 Assert.Contains(version.appVer + ":", Launcher.Text(form));
-            }
-            finally
-            {
-                form.Dispose();
             }
         }
     }
