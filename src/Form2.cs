@@ -31,6 +31,16 @@ namespace WakfuLancher
 
         private void wc_J6DownloadCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            // 关闭窗口时下载被取消，下载的文件由 Form2_FormClosing 删除
+            if (e.Cancelled)
+            {
+                return;
+            }
+            if (e.Error != null)
+            {
+                this.label1.Text = "下载出错：" + e.Error.Message;
+                return;
+            }
             dcDelegate f = new dcDelegate(wc_J6Completed);
             this.progressBar1.Invoke(f);
         }
@@ -75,6 +85,16 @@ namespace WakfuLancher
 
         private void wc_F6DownloadCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            // 关闭窗口时下载被取消，下载的文件由 Form2_FormClosing 删除
+            if (e.Cancelled)
+            {
+                return;
+            }
+            if (e.Error != null)
+            {
+                this.label1.Text = "下载出错：" + e.Error.Message;
+                return;
+            }
             dcDelegate f = new dcDelegate(wc_F6Completed);
             this.progressBar1.Invoke(f);
         }

@@ -94,17 +94,23 @@ namespace WakfuLancher
         public static DateTime GetDateTime(string name)
         {
             stream = File.Open(name, FileMode.Open, FileAccess.Read, FileShare.Read);
-            long centralDirOffset = DosTime.LocateBlockWithSignature(ZipConstants.LocalHeaderSignature,
-                                          stream.Length,
-                                          ZipConstants.LocalHeaderBaseSize,
-                                          0xffff);
+            uint time;
+            try
+            {
+                long centralDirOffset = DosTime.LocateBlockWithSignature(ZipConstants.LocalHeaderSignature,
+                                              stream.Length,
+                                              ZipConstants.LocalHeaderBaseSize,
+                                              0xffff);
 
-            // After the 4-byte signature come version, flags and method, 2 bytes each. Skipping 6
-            // lands on the modification time, which is followed by the date.
-            stream.Seek(6, SeekOrigin.Current);
-            uint time = ReadLEUint();
-
-            stream.Close();
+                // After the 4-byte signature come version, flags and method, 2 bytes each. Skipping 6
+                // lands on the modification time, which is followed by the date.
+                stream.Seek(6, SeekOrigin.Current);
+                time = ReadLEUint();
+            }
+            finally
+            {
+                stream.Close();
+            }
 
             // DOS time keeps seconds divided by 2 in 5 bits. For example, 10 gives 20 s. Each
             // field is clamped so DateTime never gets an out-of-range value.
@@ -177,6 +183,7 @@ namespace WakfuLancher
                 }
                 catch (Exception e)
                 {
+                    cur_ver_datetime = "";
                 }                
             }
             else
@@ -326,10 +333,10 @@ namespace WakfuLancher
                 {
                     Directory.CreateDirectory(tpath);
                 }
-                // Overwrites any previous build before the entries are renamed.
-                File.Copy(source, dest, true);
                 try
                 {
+                    // Overwrites any previous build before the entries are renamed.
+                    File.Copy(source, dest, true);
                     using (ZipFile zipfile = new ZipFile(dest))
                     {
                         ZipEntry ze_s = zipfile.GetEntry("texts_en.properties");

@@ -57,9 +57,41 @@ namespace WakfuLancher.Tests
             return form;
         }
 
-        public static T Get<T>(Form1 form, string name)
+        public static T Get<T>(Form form, string name)
         {
-            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>
+        /// Runs the action, closing the first message box it shows, and returns that box's caption
+        /// or null.
+        /// </summary>
+        public static string Message(Action action)
+        {
+            string caption = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Modal && caption == null)
+                    {
+                        caption = f.Text;
+                        f.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return caption;
         }
 
         public static void Click(Form1 form, string button)

@@ -67,6 +67,10 @@ namespace WakfuLancher.Tests
             Launcher.Jar(dir + "/game/contents/i18n/i18n_en.jar", DateTime.Now, "texts_en.properties", "welcome=Hello\n");
             en.Init();
             Assert.Equal("welcome=Hello\n", Launcher.Read(built, "texts_jp.properties"));
+
+            File.Delete(dir + "/game/contents/i18n/i18n_en.jar");
+            Assert.Equal("异常", Launcher.Message(en.Init));
+            Assert.Equal("welcome=Hello\n", Launcher.Read(built, "texts_jp.properties"));
         }
     }
 }

@@ -70,6 +70,29 @@ namespace WakfuLancher.Tests
         }
 
         [Fact]
+        public void FailedJava64DownloadsAreShownAndNotInstalled()
+        {
+            // Form2 downloads into the current folder; the server folder has neither zip.
+            string dir = Launcher.MakeStubs();
+            Directory.SetCurrentDirectory(dir);
+            string url = new Uri(dir + "/server/").AbsoluteUri;
+            Form2 java = new Form2();
+            Form2 file = new Form2();
+            java.Show();
+            file.Show();
+            Func<Form2, string> label = f => Launcher.Get<System.Windows.Forms.Label>(f, "label1").Text;
+            Assert.Null(Launcher.Message(() =>
+            {
+                java.Setup64Java(url, null);
+                file.Setup64File(url, null);
+                Launcher.WaitFor(() => label(java).StartsWith("下载出错") && label(file).StartsWith("下载出错"));
+            }));
+            java.Close();
+            file.Close();
+            Assert.False(File.Exists("jre64.zip") || File.Exists("file64.zip"));
+        }
+
+        [Fact]
         public void IsNeedUpdateOnlyForANewerOrMissingPackage()
         {
             JP p = new JP("ch", "简体中文");

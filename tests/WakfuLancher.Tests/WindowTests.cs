@@ -10,24 +10,7 @@ namespace WakfuLancher.Tests
         /// </summary>
         static string Find(Form1 form)
         {
-            string caption = null;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f != form)
-                    {
-                        caption = f.Text;
-                        f.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            Launcher.Click(form, "btn_find");
-            timer.Dispose();
-            return caption;
+            return Launcher.Message(() => Launcher.Click(form, "btn_find"));
         }
 
         [Fact]
