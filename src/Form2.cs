@@ -29,16 +29,28 @@ namespace WakfuLancher
             this.label1.Text = "正在下载 " + progressBar1.Value + "%";
         }
 
-        private void wc_J6DownloadCompleted(object sender, AsyncCompletedEventArgs e)
+        /// <summary>
+        /// 下载被取消或出错时返回 true，出错时在 label1 显示原因
+        /// </summary>
+        private bool DownloadFailed(AsyncCompletedEventArgs e)
         {
             // 关闭窗口时下载被取消，下载的文件由 Form2_FormClosing 删除
             if (e.Cancelled)
             {
-                return;
+                return true;
             }
             if (e.Error != null)
             {
                 this.label1.Text = "下载出错：" + e.Error.Message;
+                return true;
+            }
+            return false;
+        }
+
+        private void wc_J6DownloadCompleted(object sender, AsyncCompletedEventArgs e)
+        {
+            if (DownloadFailed(e))
+            {
                 return;
             }
             dcDelegate f = new dcDelegate(wc_J6Completed);
@@ -85,14 +97,8 @@ namespace WakfuLancher
 
         private void wc_F6DownloadCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            // 关闭窗口时下载被取消，下载的文件由 Form2_FormClosing 删除
-            if (e.Cancelled)
+            if (DownloadFailed(e))
             {
-                return;
-            }
-            if (e.Error != null)
-            {
-                this.label1.Text = "下载出错：" + e.Error.Message;
                 return;
             }
             dcDelegate f = new dcDelegate(wc_F6Completed);

@@ -63,7 +63,7 @@ namespace WakfuLancher.Tests
         }
 
         /// <summary>
-        /// Runs the action, closing the first message box it shows, and returns that box's caption
+        /// Runs the action, closing every message box it shows, and returns the first one's caption
         /// or null.
         /// </summary>
         public static string Message(Action action)
@@ -74,9 +74,9 @@ namespace WakfuLancher.Tests
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.Modal && caption == null)
+                    if (f.Modal)
                     {
-                        caption = f.Text;
+                        caption = caption ?? f.Text;
                         f.Close();
                         return;
                     }
