@@ -106,7 +106,7 @@ namespace WakfuLancher
             this.lb_help.Size = new System.Drawing.Size(65, 12);
             this.lb_help.TabIndex = 3;
             this.lb_help.Text = "汉化帮助 >>";
-            this.lb_help.Click += new System.EventHandler(this.label1_Click);
+            this.lb_help.Click += new System.EventHandler(this.lb_help_Click);
             // 
             // lb_lang
             // 

@@ -431,7 +431,7 @@ namespace WakfuLancher
             Close();
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void lb_help_Click(object sender, EventArgs e)
         {
             OpenUrl(help);
         }
