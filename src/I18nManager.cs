@@ -97,7 +97,7 @@ namespace WakfuLancher
             uint time;
             try
             {
-                long centralDirOffset = DosTime.LocateBlockWithSignature(ZipConstants.LocalHeaderSignature,
+                DosTime.LocateBlockWithSignature(ZipConstants.LocalHeaderSignature,
                                               stream.Length,
                                               ZipConstants.LocalHeaderBaseSize,
                                               0xffff);
@@ -125,7 +125,7 @@ namespace WakfuLancher
             // Day is clamped against the real month length, so a stored 31 in February becomes 28
             // or 29.
             int day = Math.Max(1, Math.Min(DateTime.DaysInMonth((int)year, (int)mon), (int)((time >> 16) & 0x1f)));
-            return new DateTime((int)year, (int)mon, (int)day, (int)hrs, (int)min, (int)sec, DateTimeKind.Utc);
+            return new DateTime((int)year, (int)mon, day, (int)hrs, (int)min, (int)sec, DateTimeKind.Utc);
         }
     }
 
@@ -181,7 +181,7 @@ namespace WakfuLancher
                         }
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     cur_ver_datetime = "";
                 }                
@@ -291,7 +291,7 @@ namespace WakfuLancher
                         }
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     MessageBox.Show("读取i18n_en.jar出错", "异常");
                 }
@@ -355,7 +355,7 @@ namespace WakfuLancher
                         
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     MessageBox.Show("创建" + dest + "出错", "异常");
                 }
@@ -484,7 +484,7 @@ namespace WakfuLancher
                             return;
                         }
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
                         // After a read error, control falls through to rebuild the copy.
                         MessageBox.Show("读取wakfu-client.jar出错", "异常");
@@ -493,7 +493,7 @@ namespace WakfuLancher
                 }
                 I18nManager.CreateWakfuClient();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 MessageBox.Show("创建备份文件出错", "异常");
             }
@@ -557,7 +557,7 @@ namespace WakfuLancher
                             return;
                         }
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
                         MessageBox.Show("读取Beta wakfu-client.jar出错", "异常");
                     }
@@ -565,7 +565,7 @@ namespace WakfuLancher
                 }
                 I18nManager.CreateWakfuClient_Beta();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 MessageBox.Show("创建Beta备份文件出错", "异常");
             }
@@ -643,7 +643,7 @@ namespace WakfuLancher
                         
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     MessageBox.Show("创建wakfu-client.jar出错", "异常");
                 }
@@ -711,7 +711,7 @@ namespace WakfuLancher
                         
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     MessageBox.Show("创建Beta wakfu-client.jar出错", "异常");
                 }
