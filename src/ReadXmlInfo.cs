@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using ICSharpCode.SharpZipLib;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Xml;
 namespace WakfuLancher

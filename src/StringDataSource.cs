@@ -25,8 +25,7 @@ namespace WakfuLancher
         /// </summary>
         public Stream GetSource()
         {
-            Stream st = new MemoryStream(Encoding.UTF8.GetBytes(this.Str));
-            return st;
+            return new MemoryStream(Encoding.UTF8.GetBytes(this.Str));
         }
         #endregion
     }
