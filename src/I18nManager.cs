@@ -301,7 +301,6 @@ namespace WakfuLancher
             string dest = tpath + "\\i18n_jp.jar";
             if (File.Exists(dest))
             {
-                FileInfo fi_d = new FileInfo(dest);
                 cur_ver_datetime = new_ver_datetime;
                 try
                 {
@@ -587,8 +586,8 @@ namespace WakfuLancher
                 {
                     using (ZipFile zipfile = new ZipFile(tfn))
                     {
-                        string s_temp = "";
-                        int s_i = 0;
+                        string entry_name = "";
+                        int ja_index = 0;
                         foreach (ZipEntry ze in zipfile)
                         {
                             System.IO.Stream s = zipfile.GetInputStream(ze);
@@ -619,21 +618,21 @@ namespace WakfuLancher
                                 }
                                 if (s_data.Contains("ja...java/lang"))
                                 {
-                                    s_temp = ze.Name;
-                                    s_i = s_data.IndexOf("ja...java/lang");
+                                    entry_name = ze.Name;
+                                    ja_index = s_data.IndexOf("ja...java/lang");
                                     // Patches only when the bytes really are "ja", because "." in
                                     // the pattern could stand for any bytes.
-                                    if (byteData[s_i] == 'j' && byteData[s_i + 1] == 'a')
+                                    if (byteData[ja_index] == 'j' && byteData[ja_index + 1] == 'a')
                                     {
-                                        byteData[s_i] = (byte)'e';
-                                        byteData[s_i + 1] = (byte)'n';
+                                        byteData[ja_index] = (byte)'e';
+                                        byteData[ja_index + 1] = (byte)'n';
                                     }
                                     // Replaces the entry under the same name with the patched
                                     // bytes. The break stops the loop, because the zip has been
                                     // rewritten and this enumeration cannot go on.
                                     zipfile.BeginUpdate();
-                                    zipfile.Delete(s_temp);
-                                    zipfile.Add(new FileDataSource(byteData), s_temp);
+                                    zipfile.Delete(entry_name);
+                                    zipfile.Add(new FileDataSource(byteData), entry_name);
                                     zipfile.CommitUpdate();
                                     s.Close();
                                     break;
@@ -665,8 +664,8 @@ namespace WakfuLancher
                 {
                     using (ZipFile zipfile = new ZipFile(tfn))
                     {
-                        string s_temp = "";
-                        int s_i = 0;
+                        string entry_name = "";
+                        int ja_index = 0;
                         foreach (ZipEntry ze in zipfile)
                         {
                             System.IO.Stream s = zipfile.GetInputStream(ze);
@@ -692,16 +691,16 @@ namespace WakfuLancher
                                 }
                                 if (s_data.Contains("ja...java/lang"))
                                 {
-                                    s_temp = ze.Name;
-                                    s_i = s_data.IndexOf("ja...java/lang");
-                                    if (byteData[s_i] == 'j' && byteData[s_i + 1] == 'a')
+                                    entry_name = ze.Name;
+                                    ja_index = s_data.IndexOf("ja...java/lang");
+                                    if (byteData[ja_index] == 'j' && byteData[ja_index + 1] == 'a')
                                     {
-                                        byteData[s_i] = (byte)'e';
-                                        byteData[s_i + 1] = (byte)'n';
+                                        byteData[ja_index] = (byte)'e';
+                                        byteData[ja_index + 1] = (byte)'n';
                                     }
                                     zipfile.BeginUpdate();
-                                    zipfile.Delete(s_temp);
-                                    zipfile.Add(new FileDataSource(byteData), s_temp);
+                                    zipfile.Delete(entry_name);
+                                    zipfile.Add(new FileDataSource(byteData), entry_name);
                                     zipfile.CommitUpdate();
                                     s.Close();
                                     break;
